@@ -32,7 +32,7 @@ namespace com.galnotia.sw.client.proxy.standard.system
                         ClientConnection = entity.ClientConnection,
                         ClientConnections = entity.ClientConnections,
                         Session = entity.Session
-                    }); ;
+                    });
 
                     return true;
                 }
